@@ -467,7 +467,7 @@ namespace MKVI_Logfile_Analyzer
 				{
 					string[] fields = ((string) item).Split("=".ToCharArray());
 					int number = fields[0].GetInt();
-					string name = fields[1];
+					string name = fieldNames.Where(f => f.ID == number).Select(f => f.Name).FirstOrDefault();
 
 					if (String.IsNullOrEmpty(name))
 						name = Resources.UnknownDataType;
@@ -509,7 +509,7 @@ namespace MKVI_Logfile_Analyzer
 					// number is zero-padded to 3 digits, so field 8 becomes "008".
 					string baseFileName = fileName.Substring(0, fileName.LastIndexOf(".")).Replace("/", "");
 					string imageName = string.Format("{0} - {1:000} - {2}.png", baseFileName, number, name);
-					var path = string.Format("{0}\\{1}.png", logFolderPath.SanitizeFilePath(), imageName.SanitizeFilename());
+					var path = Path.Combine(logFolderPath.SanitizeFilePath(), imageName.SanitizeFilename());
 					myPane.GetImage().Save(path, ImageFormat.Png);
 				}
 				MessageBox.Show(Resources.GraphsHaveBeenSaved);
@@ -530,7 +530,7 @@ namespace MKVI_Logfile_Analyzer
 					graphPanes.AxisChange(g);
 
 				string baseFileName = fileName.Substring(0, fileName.LastIndexOf("."));
-				var path = string.Format("{0}\\{1} Combined.png", logFolderPath.SanitizeFilePath(), baseFileName.SanitizeFilename());
+				var path = Path.Combine(logFolderPath.SanitizeFilePath(), baseFileName.SanitizeFilename() + " Combined.png");
 				graphPanes.GetImage().Save(path, ImageFormat.Png);
 			}
 			catch (Exception ex)
