@@ -1,6 +1,5 @@
 // Stand-in for the AldenorCore library: the path cleaning the analyzer calls.
 using System.IO;
-using System.Linq;
 
 namespace AldenorCore.Extensions
 {
@@ -8,12 +7,12 @@ namespace AldenorCore.Extensions
 	{
 		public static string SanitizeFilePath(this string path)
 		{
-			return new string(path.Where(c => !Path.GetInvalidPathChars().Contains(c)).ToArray());
+			return string.Concat(path.Split(Path.GetInvalidPathChars()));
 		}
 
 		public static string SanitizeFilename(this string fileName)
 		{
-			return new string(fileName.Where(c => !Path.GetInvalidFileNameChars().Contains(c)).ToArray());
+			return string.Concat(fileName.Split(Path.GetInvalidFileNameChars()));
 		}
 	}
 }
