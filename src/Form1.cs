@@ -46,6 +46,7 @@ namespace MKVI_Logfile_Analyzer
 
 		private List<KeyValuePair<DateTime, decimal>>[] logfileData;
 		private string logFolderPath;
+		private bool recalculateDiveTime;
 		/// <summary>
 		/// Log times are offsets in seconds from this fixed base. The graphs use it as the X axis
 		/// minimum, so the axis starts at the first second of the log.
@@ -501,7 +502,7 @@ namespace MKVI_Logfile_Analyzer
 
 					// The pane is not on screen, so a throwaway 1x1 bitmap supplies the Graphics
 					// that AxisChange needs to scale the axes.
-					var tmpBitmap = new Bitmap(1, 1);
+					using (var tmpBitmap = new Bitmap(1, 1))
 					using (Graphics g = Graphics.FromImage(tmpBitmap))
 						myPane.AxisChange(g);
 
@@ -510,7 +511,8 @@ namespace MKVI_Logfile_Analyzer
 					string baseFileName = fileName.Substring(0, fileName.LastIndexOf(".")).Replace("/", "");
 					string imageName = string.Format("{0} - {1:000} - {2}.png", baseFileName, number, name);
 					var path = Path.Combine(logFolderPath.SanitizeFilePath(), imageName.SanitizeFilename());
-					myPane.GetImage().Save(path, ImageFormat.Png);
+					using (Image image = myPane.GetImage())
+						image.Save(path, ImageFormat.Png);
 				}
 				MessageBox.Show(Resources.GraphsHaveBeenSaved);
 			}
@@ -610,10 +612,9 @@ namespace MKVI_Logfile_Analyzer
 			}
 
 			// Field 85 is shown as the He percentage and 86 as the O2 percentage, using the first
-			// logged value of each. When exactly one of the two is present, the [0] on the empty
-			// one throws.
+			// logged value of each. The label is hidden unless both are present.
 			if ((logfileData[85].Count == 0)
-				&& (logfileData[86].Count == 0))
+				|| (logfileData[86].Count == 0))
 			{
 				lblO2HeDiluent.Visible = false;
 			}
@@ -651,7 +652,8 @@ namespace MKVI_Logfile_Analyzer
 					ResetGraph();
 					lbFields.Items.Clear();
 
-					PopulateLogFileList(logFolderPath);
+					if (!string.IsNullOrEmpty(logFolderPath))
+						PopulateLogFileList(logFolderPath);
 					btnCreateGraphImages.Enabled = false;
 					btnSaveCurrentGraph.Enabled = false;
 					ResetTotalDiveTimeLabel();
@@ -662,9 +664,12 @@ namespace MKVI_Logfile_Analyzer
 
 		private void CalculateTotalDiveTime()
 		{
-			// BackgroundWorker throws if it is started while still running, so a second call must
-			// come only after the earlier run has completed.
-			bgwCalculateDiveTime.RunWorkerAsync();
+			// BackgroundWorker throws if it is started while still running, so a call that comes
+			// while it runs has it start again once the earlier run has completed.
+			if (bgwCalculateDiveTime.IsBusy)
+				recalculateDiveTime = true;
+			else
+				bgwCalculateDiveTime.RunWorkerAsync();
 		}
 
 		private void bgwCalculateDiveTime_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
@@ -688,7 +693,7 @@ namespace MKVI_Logfile_Analyzer
 			{
 				List<KeyValuePair<DateTime, decimal>>[] logFileData = HandleLogFile(LoadFile(logfile.FullName));
 				// Skip empty logfiles
-				if (logFileData[8].Count > 2)
+				if ((logFileData[8] != null) && (logFileData[8].Count > 2))
 				{
 					KeyValuePair<DateTime, decimal> first = logFileData[8].First();
 					DateTime startTime = first.Key;
@@ -702,6 +707,13 @@ namespace MKVI_Logfile_Analyzer
 
 		private void bgwCalculateDiveTime_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
 		{
+			// A total for settings changed while this run went on would be stale: calculate again.
+			if (recalculateDiveTime)
+			{
+				recalculateDiveTime = false;
+				CalculateTotalDiveTime();
+				return;
+			}
 			if (!e.Cancelled && e.Error == null)
 			{
 				var totalDiveTime = (TimeSpan) e.Result;

@@ -130,7 +130,7 @@ namespace MKVI_Logfile_Analyzer.Tests
 		public void OpenLogFile_ListsFieldsAndDiluent_KeepsSelection_IgnoresEmptyFile()
 		{
 			Log("a.csv", "header", "0,1,13", "0,8,5", "10,8,6", "10,50,7", "10,85,10", "10,86,21");
-			Log("b.cvsr", "header", "0,8,5", "0,9,1");
+			Log("b.cvsr", "header", "0,8,5", "0,9,1", "0,86,32");
 			Log("c.csv");
 			Log("d.txt", "header", "0,8,5");
 			Start();
@@ -143,11 +143,11 @@ namespace MKVI_Logfile_Analyzer.Tests
 			SelectFields(8);
 			OpenFile("b.cvsr");
 			Assert.Equal(new[] {"8 = Depth (1)"}, Fields.SelectedItems.Cast<string>());
-			Assert.Equal(new[] {"8 = Depth (1)", "9 = Ceiling (1)"}, Fields.Items.Cast<string>());
+			Assert.Equal(new[] {"8 = Depth (1)", "9 = Ceiling (1)", "86 = Diluent O2 (1)"}, Fields.Items.Cast<string>());
 			Assert.False(Find<Label>("lblO2HeDiluent").Visible);
 
 			OpenFile("c.csv");
-			Assert.Equal(new[] {"8 = Depth (1)", "9 = Ceiling (1)"}, Fields.Items.Cast<string>());
+			Assert.Equal(new[] {"8 = Depth (1)", "9 = Ceiling (1)", "86 = Diluent O2 (1)"}, Fields.Items.Cast<string>());
 			Assert.Equal("b.cvsr", Pane.Title.Text);
 		}
 
@@ -249,18 +249,24 @@ namespace MKVI_Logfile_Analyzer.Tests
 			string other = Directory.CreateDirectory(Path.Combine(folder, "other")).FullName;
 			File.WriteAllLines(Path.Combine(other, "MK6_SN9_b.csv"), new[] {"header", "0,8,5", "60,8,6", "120,8,5"});
 			Settings.Default.SerialNumber = "7";
-			Start();
-			SelectFields(8);
-			var menu = (ToolStripMenuItem) Find<MenuStrip>("menuStrip1").Items["settingToolStripMenuItem"];
+			ToolStripMenuItem menu;
+			// Holding the settings keeps the first total calculating while the dialog is confirmed.
+			lock (Settings.Default)
+			{
+				form = new Form1();
+				form.Show();
+				SelectFields(8);
+				menu = (ToolStripMenuItem) Find<MenuStrip>("menuStrip1").Items["settingToolStripMenuItem"];
 
-			AnswerDialogs(menu.PerformClick, d =>
-				{
-					var settings = (FormSettings) d;
-					Assert.Equal(new[] {"7", folder}, new[] {settings.SerialNumber, settings.LogfileFolder});
-					settings.SerialNumber = "9";
-					settings.LogfileFolder = other;
-					d.DialogResult = DialogResult.OK;
-				});
+				AnswerDialogs(menu.PerformClick, d =>
+					{
+						var settings = (FormSettings) d;
+						Assert.Equal(new[] {"7", folder}, new[] {settings.SerialNumber, settings.LogfileFolder});
+						settings.SerialNumber = "9";
+						settings.LogfileFolder = other;
+						d.DialogResult = DialogResult.OK;
+					});
+			}
 			WaitFor(() => LabelText("lblTotalDiveTime") == "Total Dive Time for Unit 9 : 0 Hours 2 Minutes");
 			Assert.Equal(new[] {"MK6_SN9_b.csv"}, Files.Items.Cast<FileInfo>().Select(f => f.Name));
 			Assert.Equal(new[] {"9", other}, new[] {Settings.Default.SerialNumber, Settings.Default.LogFolder});
@@ -276,6 +282,13 @@ namespace MKVI_Logfile_Analyzer.Tests
 				});
 			Assert.Equal("9", Settings.Default.SerialNumber);
 			Assert.Equal("Total Dive Time for Unit 9 : 0 Hours 2 Minutes", LabelText("lblTotalDiveTime"));
+
+			AnswerDialogs(menu.PerformClick, d =>
+				{
+					((FormSettings) d).LogfileFolder = "";
+					d.DialogResult = DialogResult.OK;
+				});
+			WaitFor(() => LabelText("lblTotalDiveTime") == "Could not calculate Total Dive Time");
 		}
 
 		[Fact]
@@ -285,6 +298,7 @@ namespace MKVI_Logfile_Analyzer.Tests
 			Log("mk6_sn42_2.csv", "header", "0,8,5", "60,8,5", "120,8,5");
 			Log("MK6_SN42_3.csv", "header", "0,8,5", "60,8,5");
 			Log("MK6_SN7_4.csv", "header", "0,8,5", "60,8,5", "120,8,5");
+			Log("MK6_SN42_5.csv");
 			Settings.Default.SerialNumber = "42";
 			Start();
 
