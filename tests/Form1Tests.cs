@@ -197,6 +197,9 @@ namespace MKVI_Logfile_Analyzer.Tests
 
 			Assert.Single(dialogs);
 			Assert.True(form.IsDisposed);
+			// Application.Exit leaves a quit message queued; left there, it would end the next
+			// test's first dialog at once.
+			Application.DoEvents();
 		}
 
 		[Fact]
