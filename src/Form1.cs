@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
@@ -13,7 +12,6 @@ using AldenorCore.Casting;
 using AldenorCore.Extensions;
 using AldenorCore.IO;
 using ZedGraph;
-using Rectangle = System.Drawing.Rectangle;
 
 namespace MKVI_Logfile_Analyzer
 {
