@@ -109,21 +109,21 @@ namespace MKVI_Logfile_Analyzer
 					let name = fn.Element("Name")
 					let xAxisGroup = fn.Element("XAxisGroup")
 					let yAxisFlip = fn.Element("YAxisFlip")
-					let yAxisModifer = fn.Element("YAxisModifier")
+					let yAxisModifier = fn.Element("YAxisModifier")
 					let twosComplement = fn.Element("TwosComplement")
-					let isEvenText = fn.Element("Event")
+					let isEvent = fn.Element("Event")
 					select new FieldName
 						{
 							// A Field element must have ID, Name and XAxisGroup. If any is
 							// missing, the query throws inside ToList below, and that is reported
 							// as a general error.
-							ID = fn.Attribute("ID").Value.GetInt(),
-							Name = fn.Element("Name").Value,
-							XAxisGroup = (XAxisGroup)fn.Element("XAxisGroup").Value.GetInt(),
+							ID = id.Value.GetInt(),
+							Name = name.Value,
+							XAxisGroup = (XAxisGroup)xAxisGroup.Value.GetInt(),
 							YAxisFlip = (yAxisFlip != null) && yAxisFlip.Value.GetBoolean(),
-							YAxisModifier = (yAxisModifer != null) ? yAxisModifer.Value.GetDecimal() : 1m,
+							YAxisModifier = (yAxisModifier != null) ? yAxisModifier.Value.GetDecimal() : 1m,
 							IsTwosComplement = (twosComplement != null) && twosComplement.Value.GetBoolean(),
-							IsEvent = (isEvenText != null) && isEvenText.Value.GetBoolean()
+							IsEvent = (isEvent != null) && isEvent.Value.GetBoolean()
 						};
 			var list = new List<FieldName>();
 			try
