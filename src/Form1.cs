@@ -87,9 +87,7 @@ namespace MKVI_Logfile_Analyzer
 
 		private void PopulateLogFileList(string path)
 		{
-			FileInfo[] logFiles = LoadLogFileList(path);
-
-			lbLogFiles.DataSource = logFiles;
+			lbLogFiles.DataSource = LoadLogFileList(path);
 		}
 
 		private static FileInfo[] LoadLogFileList(string logFolder)
@@ -346,8 +344,7 @@ namespace MKVI_Logfile_Analyzer
 
 		public XDate ConvertDateToXdate(DateTime date)
 		{
-			var xDate = new XDate(date.ToOADate());
-			return xDate;
+			return new XDate(date.ToOADate());
 		}
 
 		public void CreateChart(List<KeyValuePair<FieldName, List<KeyValuePair<DateTime, decimal>>>> graphData)
@@ -561,9 +558,8 @@ namespace MKVI_Logfile_Analyzer
 		private void lbLogFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Store which fields are selected
-			ListBox.SelectedObjectCollection tmpFields = lbFields.SelectedItems;
 			selectedFields.Clear();
-			foreach (object item in tmpFields)
+			foreach (object item in lbFields.SelectedItems)
 			{
 				// Selections are kept as field-number text, so the same fields are selected again
 				// when another file is opened, even if their list positions differ.
@@ -693,8 +689,7 @@ namespace MKVI_Logfile_Analyzer
 				// Skip empty logfiles
 				if ((logFileData[8] != null) && (logFileData[8].Count > 2))
 				{
-					KeyValuePair<DateTime, decimal> first = logFileData[8].First();
-					DateTime startTime = first.Key;
+					DateTime startTime = logFileData[8].First().Key;
 					DateTime lastTime = logFileData[8].Last().Key;
 					TimeSpan timeDifference = lastTime - startTime;
 					timeSpan += timeDifference;
